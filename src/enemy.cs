@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Enemy : MonoBehaviour
+{
+    public object SpriteRenderer { get; internal set; }
+}
