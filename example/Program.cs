@@ -136,6 +136,10 @@ public static class Program
             last = e;
             repeats = 0;
         }
+        if (!Host.events.Any(e => e.StartsWith("scene:")))
+        {
+            foreach (GameObject g in before.Keys.Where(g => !g)) output.AppendLine("removed " + g.name);
+        }
         foreach (GameObject g in Host.objects.Where(before.ContainsKey))
         {
             string[] was = before[g], now = State(g);

@@ -4,6 +4,7 @@ using System;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.Experimental.Rendering.LWRP;
 using UnityEngine.UI;
 
 public static class Scenes
@@ -12,7 +13,11 @@ public static class Scenes
     {
         Scene("Menu", Menu);
         Scene("Loading", () => Script<loadingScript>(Obj("Loading Manager")));
-        foreach (string row in Data.Rows) Scene(row + " Dungeon", () => MainCamera(false));
+        for (int i = 0; i < Data.Rows.Length; i++)
+        {
+            string row = Data.Rows[i], next = i + 1 < Data.Rows.Length ? Data.Rows[i + 1] + " Dungeon" : "Final Boss";
+            Scene(row + " Dungeon", () => Dungeon(row, next));
+        }
     }
 
     static void Scene(string name, Action build)
@@ -45,6 +50,136 @@ public static class Scenes
         label.onText = "Sound On";
         label.offText = "Sound Off";
         Script<CheckboxFillerControl>(toggle).fillers = new[] { Obj("Checkmark", toggle).AddComponent<Image>() };
+    }
+
+    /// <summary>
+    /// A dungeon: the row's quiz and seven Yurei, its chest, the door to the next level, a platform
+    /// with the box, wall scrolls, help, a torch, meat, a dialogue trigger and words to look up.
+    /// </summary>
+    static void Dungeon(string row, string next)
+    {
+        MainCamera(true);
+        Player();
+        DictionaryBook();
+        Inventory();
+        GameObject panel = Obj("questionPanel"), door = Solid("Door", true);
+        door.tag = "Door";
+        Set(Script<doorScript>(door), "newLevel", next);
+        quizManager quiz = Script<quizManager>(Obj("Question Manager"));
+        quiz.questions = Data.Questions(row);
+        quiz.questionPanel = panel;
+        quiz.door = door;
+        quiz.hearts = Hearts(5);
+        quiz.YureiLeft = 7;
+        quiz.YureiNumber = Enumerable.Range(0, 8).Select(n => n.ToString()).ToArray();
+        GameObject clickInventory = Obj("clickInventory"), particle = Obj("yureiParticle");
+        for (int i = 0; i < 7; i++)
+        {
+            GameObject yurei = Solid("Yurei", true);
+            Script<Enemy>(yurei);
+            yurei.AddComponent<Animator>();
+            yurei.AddComponent<AudioSource>().clip = (AudioClip)Asset(typeof(AudioClip), "death");
+            yureiBehavior ghost = Script<yureiBehavior>(yurei);
+            ghost.questionPanel = panel;
+            ghost.clickInventory = clickInventory;
+            ghost.yureiParticle = particle;
+        }
+        GameObject chest = Solid(row + " Chest", false, null, 3, 0.5f);
+        chest.tag = "Chest";
+        chest.AddComponent<Animator>();
+        Script<chestScript>(chest);
+        GameObject platform = Obj("Platform", null, -3, 0), ride = Solid("Movement Platform", false, platform, 0, -0.25f);
+        ride.GetComponent<Collider2D>().size = new Vector2(3, 0.5f);
+        platformMovement mover = Script<platformMovement>(platform);
+        Set(mover, "speed", 2f);
+        Set(mover, "childPlatformTrans", ride.transform);
+        Set(mover, "transformB", Obj("Point B", platform, 0, 4).transform);
+        Set(mover, "startingPoint", Obj("Start Point", platform, 0, -0.25f).transform);
+        GameObject box = Solid("box push", false, null, -3.5f, 0.5f);
+        box.AddComponent<Rigidbody2D>();
+        box.AddComponent<SpriteRenderer>();
+        Script<interactiveObject>(box).movingPlatform = platform;
+        foreach (string name in new[] { "hScroll", "yScroll" })
+        {
+            GameObject scroll = Solid(name, true);
+            scroll.AddComponent<SpriteRenderer>();
+            Script<hScrollScript>(scroll);
+        }
+        GameObject.Find("hScroll").tag = "Scroll";
+        Script<YHelp>(Solid("choose help", true));
+        GameObject torch = Solid("Torch", true);
+        torch.tag = "Torch";
+        Set(Script<lightFlicker>(torch), "flickeringLight", torch.AddComponent<Light2D>());
+        Solid("Meat", false, null, 5, 0.5f).tag = "Health";
+        Script<levelTriggerDia>(Solid("Level Dialogue", true, null, 8, 1));
+        foreach (string name in new[] { "flag", "chains", "vines", "gate", "button" }) Solid(name, true);
+    }
+
+    const int Ground = 8, Wall = 9;
+
+    /// <summary>The player on the ground, its cats shown by the saved choice.</summary>
+    static void Player()
+    {
+        GameObject ground = Solid("Ground", false, null, 0, -0.5f);
+        ground.layer = Ground;
+        ground.GetComponent<Collider2D>().size = new Vector2(400, 1);
+        GameObject player = Solid("Player", false, null, 0, 0.5f);
+        player.tag = "Player";
+        player.AddComponent<Rigidbody2D>();
+        player.AddComponent<AudioSource>();
+        playerMovement move = Script<playerMovement>(player);
+        move.animator = player.AddComponent<Animator>();
+        move.moveSpeed = 2;
+        move.jumpHeight = 6.5f;
+        move.groundCheckRadius = 0.35f;
+        move.groundCheck = Obj("groundCheck", player, 0, -0.5f).transform;
+        move.whatIsGround = 1 << Ground;
+        move.whatIsWall = 1 << Wall;
+        move.Big = Solid("Big", true);
+        move.Small = Solid("Small", true);
+        move.Small.tag = "Small";
+        multiManager cats = Script<multiManager>(Obj("Cats", player));
+        foreach (string cat in Data.Cats) Obj(cat, cats.gameObject);
+    }
+
+    static GameObject[] Hearts(int count)
+    {
+        return Enumerable.Range(0, count).Select(i =>
+        {
+            GameObject heart = Solid("Heart " + (i + 1), true);
+            heart.tag = "Hearts";
+            return heart;
+        }).ToArray();
+    }
+
+    /// <summary>The dictionary, kept from an earlier scene or made here with its two pages.</summary>
+    static void DictionaryBook()
+    {
+        if (UnityEngine.Object.FindObjectOfType<dictionaryScript>()) return;
+        GameObject book = Solid("Dictionary", true, null, 0, 8);
+        book.AddComponent<AudioSource>();
+        dictionaryScript words = Script<dictionaryScript>(book);
+        words.fullDictionary = Obj("fullDictionary", book);
+        changeDictionary pages = Script<changeDictionary>(book);
+        pages.dictionary1 = Solid("full dictionary 1", true, words.fullDictionary, 2, 0);
+        pages.dictionary2 = Solid("full dictionary 2", true, words.fullDictionary, 4, 0);
+        pages.dictionary2.SetActive(false);
+        Fill(words, book);
+    }
+
+    /// <summary>The scroll inventory with an icon a row, named as inventoryManager matches them.</summary>
+    static void Inventory()
+    {
+        GameObject manager = Obj("Inventory Manager");
+        manager.AddComponent<AudioSource>();
+        inventoryManager inventory = Script<inventoryManager>(manager);
+        inventory.inventory = Obj("inventory");
+        foreach (string row in new[] { "Vowel", "KA", "SA", "TA", "NA", "MA", "RA", "HA", "Y", "W" })
+        {
+            GameObject icon = Solid("scroll_" + row.ToLowerInvariant(), true, inventory.inventory);
+            icon.tag = "Scroll";
+            Set(inventory, "scroll" + row, icon);
+        }
     }
 
     static void MainCamera(bool follow)

@@ -138,7 +138,7 @@ namespace UnityEngine
             if (!body || velocity.y > 0) return;
             foreach (Collider2D other in Physics2D.Colliders())
             {
-                if (other.isTrigger || other.gameObject == gameObject || !body.Overlaps(other) || bottom < other.Top - 0.01f) continue;
+                if (other.isTrigger || other.gameObject == gameObject || !body.Overlaps(other) || bottom < other.Top - 0.25f) continue;
                 transform.position = transform.position + new Vector3(0, other.Top - body.Bottom, 0);
                 velocity.y = 0;
             }

@@ -28,3 +28,16 @@ public abstract class Play
         return GameObject.Find(name).GetComponent<T>();
     }
 }
+
+/// <summary>Plays a dungeon: its quiz answered as a player who knows the answers would.</summary>
+public abstract class DungeonPlay : Play
+{
+    protected static quizManager Quiz { get { return Get<quizManager>("Question Manager"); } }
+
+    protected static string Answer(bool right)
+    {
+        int answer = Quiz.currentQuestion.rightAnswer;
+        if (!right) answer = answer % 4 + 1;
+        return Run("click Yurei", "press \"Question Manager\" check" + "ABCD"[answer - 1]);
+    }
+}
