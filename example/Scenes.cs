@@ -4,6 +4,7 @@ using System;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.Experimental.Rendering.LWRP;
 using UnityEngine.UI;
 
@@ -18,6 +19,8 @@ public static class Scenes
             string row = Data.Rows[i], next = i + 1 < Data.Rows.Length ? Data.Rows[i + 1] + " Dungeon" : "Final Boss";
             Scene(row + " Dungeon", () => Dungeon(row, next));
         }
+        Scene("3rd Boss", () => Boss("3rd Boss"));
+        Scene("4th Boss", () => Boss("4th Boss"));
     }
 
     static void Scene(string name, Action build)
@@ -71,7 +74,7 @@ public static class Scenes
         quiz.door = door;
         quiz.hearts = Hearts(5);
         quiz.YureiLeft = 7;
-        quiz.YureiNumber = Enumerable.Range(0, 8).Select(n => n.ToString()).ToArray();
+        quiz.YureiNumber = Counts(7);
         GameObject clickInventory = Obj("clickInventory"), particle = Obj("yureiParticle");
         for (int i = 0; i < 7; i++)
         {
@@ -113,6 +116,49 @@ public static class Scenes
         Solid("Meat", false, null, 5, 0.5f).tag = "Health";
         Script<levelTriggerDia>(Solid("Level Dialogue", true, null, 8, 1));
         foreach (string name in new[] { "flag", "chains", "vines", "gate", "button" }) Solid(name, true);
+    }
+
+    /// <summary>
+    /// A typed-answer fight: the Boss to click, its controller with the 20 questions whose answers
+    /// the "voice" speaks, the answer field kept focused, the intro trigger, and the player.
+    /// </summary>
+    static void Boss(string scene)
+    {
+        MainCamera(true);
+        Player();
+        DictionaryBook();
+        Inventory();
+        GameObject boss = Solid("Boss", true), voice = Obj("voice"), panel = Obj("questionPanel"), menu = Obj("menuPanel");
+        panel.SetActive(false);
+        menu.SetActive(false);
+        voice.AddComponent<AudioSource>();
+        bossStore[] questions = Data.BossQuestions(scene);
+        AudioClip[] words = questions.Select(q => (AudioClip)Asset(typeof(AudioClip), q.rightAnswer)).ToArray();
+        if (scene == "3rd Boss") Script<bossVoice>(voice).voiceAnswer = words;
+        else Script<bossVoice2>(voice).voiceAnswer = words;
+        GameObject controller = Obj("Boss Controller");
+        controller.AddComponent<AudioSource>().clip = (AudioClip)Asset(typeof(AudioClip), "hit");
+        bossController fight = Script<bossController>(controller);
+        fight.anim = boss.AddComponent<Animator>();
+        fight.questionPanel = panel;
+        fight.menuPanel = menu;
+        fight.voice = voice;
+        fight.hearts = Hearts(10);
+        fight.bossHearts = Enumerable.Range(1, 5).Select(i => Obj("Boss Heart " + i)).ToArray();
+        Set(fight, "bossScene", scene);
+        fight.questions = questions;
+        fight.QLeft = 20;
+        fight.QNumber = Counts(20);
+        fight.answer = Obj("Answer", panel).AddComponent<InputField>();
+        GameObject events = Obj("EventSystem");
+        events.AddComponent<EventSystem>();
+        Script<focusInput>(events);
+        Script<triggerBoss>(Solid("Boss Intro", true, null, 6, 1));
+    }
+
+    static string[] Counts(int most)
+    {
+        return Enumerable.Range(0, most + 1).Select(n => n.ToString()).ToArray();
     }
 
     const int Ground = 8, Wall = 9;

@@ -73,6 +73,7 @@ public class bossController : MonoBehaviour
     void Update()
     {
         clickBoss();
+        getAnswer();
         // Checked every frame, so the end screen and door stay up once either count reaches zero.
         if (bossHealth == 0 || QLeft == 0 )
         {
