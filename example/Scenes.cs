@@ -21,6 +21,17 @@ public static class Scenes
         }
         Scene("3rd Boss", () => Boss("3rd Boss"));
         Scene("4th Boss", () => Boss("4th Boss"));
+        Scene("Final Boss", FinalBoss);
+        Scene("Ending", () =>
+        {
+            MainCamera(false);
+            Talk("Mina", "The Final Boss is gone and the dungeons are quiet.", "You can read every hiragana row now.", "おめでとう! Congratulations!");
+        });
+        Scene("Thanks Screen", () =>
+        {
+            MainCamera(false);
+            Script<endScene>(Obj("Holder"));
+        });
     }
 
     static void Scene(string name, Action build)
@@ -144,7 +155,7 @@ public static class Scenes
         fight.menuPanel = menu;
         fight.voice = voice;
         fight.hearts = Hearts(10);
-        fight.bossHearts = Enumerable.Range(1, 5).Select(i => Obj("Boss Heart " + i)).ToArray();
+        fight.bossHearts = BossHearts();
         Set(fight, "bossScene", scene);
         fight.questions = questions;
         fight.QLeft = 20;
@@ -154,6 +165,52 @@ public static class Scenes
         events.AddComponent<EventSystem>();
         Script<focusInput>(events);
         Script<triggerBoss>(Solid("Boss Intro", true, null, 6, 1));
+    }
+
+    /// <summary>
+    /// The last fight: a dialogue whose end starts it, the ten named questions with their answer
+    /// layouts, the four answer zones to walk into, and "Only Menu" that leads to the ending.
+    /// </summary>
+    static void FinalBoss()
+    {
+        MainCamera(true);
+        Player();
+        DictionaryBook();
+        Talk("Usagi", "So you have cleared every dungeon.", "Answer my ten questions to pass.", "Walk into the zone of the right answer!");
+        GameObject panel = Obj("questionPanel"), transition = Obj("transitionPanel");
+        panel.SetActive(false);
+        transition.SetActive(false);
+        GameObject controller = Obj("Final Boss Controller");
+        controller.AddComponent<AudioSource>().clip = (AudioClip)Asset(typeof(AudioClip), "hit");
+        finalBossController fight = Script<finalBossController>(controller);
+        fight.questionPanel = panel;
+        fight.transitionPanel = transition;
+        fight.questionTexts = Data.FinalQuestions.Select(q => Obj(q + " answers", panel)).ToArray();
+        foreach (GameObject layout in fight.questionTexts) layout.SetActive(false);
+        fight.hearts = Hearts(10);
+        fight.bossHearts = BossHearts();
+        fight.Boss1 = Solid("Final Boss", true);
+        fight.BossQuestions = Data.FinalBossQuestions();
+        fight.QLeft = 10;
+        fight.QNumber = Counts(10);
+        Script<menuScript>(Obj("Only Menu"));
+        for (int n = 1; n <= 4; n++) Solid("Answer " + n, true, null, 2 * n, 0.5f).AddComponent(typeof(finalBossController).Assembly.GetType("finalBossAnswer" + n));
+    }
+
+    /// <summary>A dialogue, its start button and the "Holder" whose menu shows after it ends.</summary>
+    static void Talk(string name, params string[] sentences)
+    {
+        GameObject start = Obj("Start Button");
+        Script<DialogueTrigger>(start).dialogue = new Dialogue { name = name, sentences = sentences };
+        DialogueManager talk = Script<DialogueManager>(Obj("Dialogue Manager"));
+        talk.startButton = start;
+        talk.anim = talk.gameObject.AddComponent<Animator>();
+        Script<endScene>(Obj("Holder"));
+    }
+
+    static GameObject[] BossHearts()
+    {
+        return Enumerable.Range(1, 5).Select(i => Obj("Boss Heart " + i)).ToArray();
     }
 
     static string[] Counts(int most)
