@@ -49,6 +49,7 @@ public static class Program
 
     static void Do(List<string> w)
     {
+        if (!"wait key hold click rclick press type touch leave scene".Split(' ').Contains(w[0])) throw new ArgumentException("unknown command " + w[0]);
         string arg = w.Count > 1 ? w[1] : throw new ArgumentException("usage: " + w[0] + " NAME");
         switch (w[0])
         {
@@ -67,7 +68,6 @@ public static class Program
             case "touch": Host.Touch(Find(arg), Find(w.Count > 2 ? w[2] : "")); Host.Frame(); break;
             case "leave": Host.Leave(Find(arg), Find(w.Count > 2 ? w[2] : "")); Host.Frame(); break;
             case "scene": Host.Load(arg); Host.Frame(); break;
-            default: throw new ArgumentException("unknown command " + w[0]);
         }
     }
 

@@ -50,7 +50,7 @@ namespace UnityEngine
 
         public GameObject() : this("New Game Object") { }
 
-        public GameObject(string name)
+        internal GameObject(string name)
         {
             this.name = name;
             transform = AddComponent<Transform>();
@@ -62,7 +62,7 @@ namespace UnityEngine
         public bool activeSelf { get; private set; } = true;
 
         /// <summary>Active only while it and every parent are active.</summary>
-        public bool activeInHierarchy
+        internal bool activeInHierarchy
         {
             get { return activeSelf && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
         }
