@@ -13,7 +13,7 @@ public static class Scenes
     public static void Register()
     {
         Scene("Menu", Menu);
-        Scene("Loading", () => Script<loadingScript>(Obj("Loading Manager")));
+        Scene("Loading", () => Obj("Loading Manager").AddComponent<loadingScript>());
         for (int i = 0; i < Data.Rows.Length; i++)
         {
             string row = Data.Rows[i], next = i + 1 < Data.Rows.Length ? Data.Rows[i + 1] + " Dungeon" : "Final Boss";
@@ -30,7 +30,7 @@ public static class Scenes
         Scene("Thanks Screen", () =>
         {
             MainCamera(false);
-            Script<endScene>(Obj("Holder"));
+            Obj("Holder").AddComponent<endScene>();
         });
     }
 
@@ -47,9 +47,9 @@ public static class Scenes
     static void Menu()
     {
         MainCamera(false);
-        menuScript menu = Script<menuScript>(Obj("Menu Manager"));
+        menuScript menu = Obj("Menu Manager").AddComponent<menuScript>();
         Fill(menu, null);
-        multiManager cats = Script<multiManager>(Obj("Cat Selector", menu.catSelect));
+        multiManager cats = Obj("Cat Selector", menu.catSelect).AddComponent<multiManager>();
         cats.characterImages = new GameObject[Data.Cats.Length];
         for (int i = 0; i < Data.Cats.Length; i++)
         {
@@ -57,13 +57,13 @@ public static class Scenes
             cats.characterImages[i] = Obj(Data.Cats[i] + " Image", menu.catSelect);
             cats.characterImages[i].SetActive(i == 0);
         }
-        Script<catSkins>(Obj("Cat Buttons", menu.catSelect));
+        Obj("Cat Buttons", menu.catSelect).AddComponent<catSkins>();
         GameObject toggle = Obj("Sound Toggle");
         toggle.AddComponent<Text>().text = "Sound On";
-        ToggleTextChanger label = Script<ToggleTextChanger>(toggle);
+        ToggleTextChanger label = toggle.AddComponent<ToggleTextChanger>();
         label.onText = "Sound On";
         label.offText = "Sound Off";
-        Script<CheckboxFillerControl>(toggle).fillers = new[] { Obj("Checkmark", toggle).AddComponent<Image>() };
+        toggle.AddComponent<CheckboxFillerControl>().fillers = new[] { Obj("Checkmark", toggle).AddComponent<Image>() };
     }
 
     /// <summary>
@@ -78,8 +78,8 @@ public static class Scenes
         Inventory();
         GameObject panel = Obj("questionPanel"), door = Solid("Door", true);
         door.tag = "Door";
-        Set(Script<doorScript>(door), "newLevel", next);
-        quizManager quiz = Script<quizManager>(Obj("Question Manager"));
+        Set(door.AddComponent<doorScript>(), "newLevel", next);
+        quizManager quiz = Obj("Question Manager").AddComponent<quizManager>();
         quiz.questions = Data.Questions(row);
         quiz.questionPanel = panel;
         quiz.door = door;
@@ -90,10 +90,10 @@ public static class Scenes
         for (int i = 0; i < 7; i++)
         {
             GameObject yurei = Solid("Yurei", true);
-            Script<Enemy>(yurei);
+            yurei.AddComponent<Enemy>();
             yurei.AddComponent<Animator>();
-            yurei.AddComponent<AudioSource>().clip = (AudioClip)Asset(typeof(AudioClip), "death");
-            yureiBehavior ghost = Script<yureiBehavior>(yurei);
+            yurei.AddComponent<AudioSource>().clip = Clip("death");
+            yureiBehavior ghost = yurei.AddComponent<yureiBehavior>();
             ghost.questionPanel = panel;
             ghost.clickInventory = clickInventory;
             ghost.yureiParticle = particle;
@@ -101,10 +101,10 @@ public static class Scenes
         GameObject chest = Solid(row + " Chest", false, null, 3, 0.5f);
         chest.tag = "Chest";
         chest.AddComponent<Animator>();
-        Script<chestScript>(chest);
+        chest.AddComponent<chestScript>();
         GameObject platform = Obj("Platform", null, -3, 0), ride = Solid("Movement Platform", false, platform, 0, -0.25f);
         ride.GetComponent<Collider2D>().size = new Vector2(3, 0.5f);
-        platformMovement mover = Script<platformMovement>(platform);
+        platformMovement mover = platform.AddComponent<platformMovement>();
         Set(mover, "speed", 2f);
         Set(mover, "childPlatformTrans", ride.transform);
         Set(mover, "transformB", Obj("Point B", platform, 0, 4).transform);
@@ -112,20 +112,20 @@ public static class Scenes
         GameObject box = Solid("box push", false, null, -3.5f, 0.5f);
         box.AddComponent<Rigidbody2D>();
         box.AddComponent<SpriteRenderer>();
-        Script<interactiveObject>(box).movingPlatform = platform;
+        box.AddComponent<interactiveObject>().movingPlatform = platform;
         foreach (string name in new[] { "hScroll", "yScroll" })
         {
             GameObject scroll = Solid(name, true);
             scroll.AddComponent<SpriteRenderer>();
-            Script<hScrollScript>(scroll);
+            scroll.AddComponent<hScrollScript>();
         }
         GameObject.Find("hScroll").tag = "Scroll";
-        Script<YHelp>(Solid("choose help", true));
+        Solid("choose help", true).AddComponent<YHelp>();
         GameObject torch = Solid("Torch", true);
         torch.tag = "Torch";
-        Set(Script<lightFlicker>(torch), "flickeringLight", torch.AddComponent<Light2D>());
+        Set(torch.AddComponent<lightFlicker>(), "flickeringLight", torch.AddComponent<Light2D>());
         Solid("Meat", false, null, 5, 0.5f).tag = "Health";
-        Script<levelTriggerDia>(Solid("Level Dialogue", true, null, 8, 1));
+        Solid("Level Dialogue", true, null, 8, 1).AddComponent<levelTriggerDia>();
         foreach (string name in new[] { "flag", "chains", "vines", "gate", "button" }) Solid(name, true);
     }
 
@@ -144,12 +144,12 @@ public static class Scenes
         menu.SetActive(false);
         voice.AddComponent<AudioSource>();
         bossStore[] questions = Data.BossQuestions(scene);
-        AudioClip[] words = questions.Select(q => (AudioClip)Asset(typeof(AudioClip), q.rightAnswer)).ToArray();
-        if (scene == "3rd Boss") Script<bossVoice>(voice).voiceAnswer = words;
-        else Script<bossVoice2>(voice).voiceAnswer = words;
+        AudioClip[] words = questions.Select(q => Clip(q.rightAnswer)).ToArray();
+        if (scene == "3rd Boss") voice.AddComponent<bossVoice>().voiceAnswer = words;
+        else voice.AddComponent<bossVoice2>().voiceAnswer = words;
         GameObject controller = Obj("Boss Controller");
-        controller.AddComponent<AudioSource>().clip = (AudioClip)Asset(typeof(AudioClip), "hit");
-        bossController fight = Script<bossController>(controller);
+        controller.AddComponent<AudioSource>().clip = Clip("hit");
+        bossController fight = controller.AddComponent<bossController>();
         fight.anim = boss.AddComponent<Animator>();
         fight.questionPanel = panel;
         fight.menuPanel = menu;
@@ -163,8 +163,8 @@ public static class Scenes
         fight.answer = Obj("Answer", panel).AddComponent<InputField>();
         GameObject events = Obj("EventSystem");
         events.AddComponent<EventSystem>();
-        Script<focusInput>(events);
-        Script<triggerBoss>(Solid("Boss Intro", true, null, 6, 1));
+        events.AddComponent<focusInput>();
+        Solid("Boss Intro", true, null, 6, 1).AddComponent<triggerBoss>();
     }
 
     /// <summary>
@@ -181,8 +181,8 @@ public static class Scenes
         panel.SetActive(false);
         transition.SetActive(false);
         GameObject controller = Obj("Final Boss Controller");
-        controller.AddComponent<AudioSource>().clip = (AudioClip)Asset(typeof(AudioClip), "hit");
-        finalBossController fight = Script<finalBossController>(controller);
+        controller.AddComponent<AudioSource>().clip = Clip("hit");
+        finalBossController fight = controller.AddComponent<finalBossController>();
         fight.questionPanel = panel;
         fight.transitionPanel = transition;
         fight.questionTexts = Data.FinalQuestions.Select(q => Obj(q + " answers", panel)).ToArray();
@@ -193,7 +193,7 @@ public static class Scenes
         fight.BossQuestions = Data.FinalBossQuestions();
         fight.QLeft = 10;
         fight.QNumber = Counts(10);
-        Script<menuScript>(Obj("Only Menu"));
+        Obj("Only Menu").AddComponent<menuScript>();
         for (int n = 1; n <= 4; n++) Solid("Answer " + n, true, null, 2 * n, 0.5f).AddComponent(typeof(finalBossController).Assembly.GetType("finalBossAnswer" + n));
     }
 
@@ -201,11 +201,11 @@ public static class Scenes
     static void Talk(string name, params string[] sentences)
     {
         GameObject start = Obj("Start Button");
-        Script<DialogueTrigger>(start).dialogue = new Dialogue { name = name, sentences = sentences };
-        DialogueManager talk = Script<DialogueManager>(Obj("Dialogue Manager"));
+        start.AddComponent<DialogueTrigger>().dialogue = new Dialogue { name = name, sentences = sentences };
+        DialogueManager talk = Obj("Dialogue Manager").AddComponent<DialogueManager>();
         talk.startButton = start;
         talk.anim = talk.gameObject.AddComponent<Animator>();
-        Script<endScene>(Obj("Holder"));
+        Obj("Holder").AddComponent<endScene>();
     }
 
     static GameObject[] BossHearts()
@@ -230,7 +230,7 @@ public static class Scenes
         player.tag = "Player";
         player.AddComponent<Rigidbody2D>();
         player.AddComponent<AudioSource>();
-        playerMovement move = Script<playerMovement>(player);
+        playerMovement move = player.AddComponent<playerMovement>();
         move.animator = player.AddComponent<Animator>();
         move.moveSpeed = 2;
         move.jumpHeight = 6.5f;
@@ -241,7 +241,7 @@ public static class Scenes
         move.Big = Solid("Big", true);
         move.Small = Solid("Small", true);
         move.Small.tag = "Small";
-        multiManager cats = Script<multiManager>(Obj("Cats", player));
+        multiManager cats = Obj("Cats", player).AddComponent<multiManager>();
         foreach (string cat in Data.Cats) Obj(cat, cats.gameObject);
     }
 
@@ -261,9 +261,9 @@ public static class Scenes
         if (UnityEngine.Object.FindObjectOfType<dictionaryScript>()) return;
         GameObject book = Solid("Dictionary", true, null, 0, 8);
         book.AddComponent<AudioSource>();
-        dictionaryScript words = Script<dictionaryScript>(book);
+        dictionaryScript words = book.AddComponent<dictionaryScript>();
         words.fullDictionary = Obj("fullDictionary", book);
-        changeDictionary pages = Script<changeDictionary>(book);
+        changeDictionary pages = book.AddComponent<changeDictionary>();
         pages.dictionary1 = Solid("full dictionary 1", true, words.fullDictionary, 2, 0);
         pages.dictionary2 = Solid("full dictionary 2", true, words.fullDictionary, 4, 0);
         pages.dictionary2.SetActive(false);
@@ -275,7 +275,7 @@ public static class Scenes
     {
         GameObject manager = Obj("Inventory Manager");
         manager.AddComponent<AudioSource>();
-        inventoryManager inventory = Script<inventoryManager>(manager);
+        inventoryManager inventory = manager.AddComponent<inventoryManager>();
         inventory.inventory = Obj("inventory");
         foreach (string row in new[] { "Vowel", "KA", "SA", "TA", "NA", "MA", "RA", "HA", "Y", "W" })
         {
@@ -291,7 +291,7 @@ public static class Scenes
         camera.transform.position = new Vector3(0, 3.5f, -10);
         camera.tag = "MainCamera";
         camera.AddComponent<Camera>();
-        if (follow) Script<cameraFollow>(camera);
+        if (follow) camera.AddComponent<cameraFollow>();
     }
 
     static float slot;
@@ -310,11 +310,6 @@ public static class Scenes
         GameObject g = Obj(name, parent, float.IsNaN(x) ? slot += 2 : x, y);
         g.AddComponent<Collider2D>().isTrigger = trigger;
         return g;
-    }
-
-    static T Script<T>(GameObject g) where T : Component, new()
-    {
-        return g.AddComponent<T>();
     }
 
     /// <summary>Sets a field the script keeps private but shows in the editor.</summary>
@@ -340,6 +335,11 @@ public static class Scenes
             else value = Asset(f.FieldType, f.Name);
             f.SetValue(script, value);
         }
+    }
+
+    static AudioClip Clip(string name)
+    {
+        return (AudioClip)Asset(typeof(AudioClip), name);
     }
 
     static UnityEngine.Object Asset(Type type, string name)
