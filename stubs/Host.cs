@@ -23,7 +23,7 @@ namespace UnityEngine
         internal static bool quit;
         internal static string sceneName = "";
         internal static System.Random random = new System.Random(1);
-        static string sceneToLoad;
+        internal static string sceneToLoad;
         static Dictionary<string, Action> builders = new Dictionary<string, Action>();
         static List<Routine> routines = new List<Routine>();
         static List<(GameObject a, GameObject b)> touching = new List<(GameObject, GameObject)>();
@@ -57,6 +57,11 @@ namespace UnityEngine
         /// <summary>Destroys every object not kept, then builds the named scene and starts its scripts.</summary>
         internal static void Load(string scene)
         {
+            if (!builders.TryGetValue(scene, out Action build))
+            {
+                events.Add("error: Scene '" + scene + "' couldn't be loaded: no builder");
+                return;
+            }
             foreach (GameObject g in objects.ToList())
             {
                 Transform root = g.transform;
@@ -64,11 +69,6 @@ namespace UnityEngine
                 if (!root.gameObject.kept) Remove(g);
             }
             touching.Clear();
-            if (!builders.TryGetValue(scene, out Action build))
-            {
-                events.Add("error: Scene '" + scene + "' couldn't be loaded: no builder");
-                return;
-            }
             sceneName = scene;
             events.Add("scene: " + scene);
             build();
@@ -88,7 +88,7 @@ namespace UnityEngine
             foreach (MonoBehaviour m in Scripts().Where(m => m.enabled && m.started && m.gameObject.activeInHierarchy)) Call(m, "Update");
             foreach (Routine r in routines.ToList())
             {
-                if (r.frame == frameCount || !routines.Contains(r)) continue;
+                if (r.frame == frameCount) continue;
                 r.wait -= Time.deltaTime;
                 if (r.wait <= 0.0001f) { routines.Remove(r); Resume(r); }
             }
@@ -238,11 +238,6 @@ namespace UnityEngine
             mouseDown[button] = true;
             Frame();
         }
-
-        internal static void LoadScene(string scene)
-        {
-            sceneToLoad = scene;
-        }
     }
 
     public static class Time
@@ -369,7 +364,7 @@ namespace UnityEngine.SceneManagement
         /// <summary>Takes effect at the end of the frame.</summary>
         public static void LoadScene(string sceneName)
         {
-            Host.LoadScene(sceneName);
+            Host.sceneToLoad = sceneName;
         }
 
         public static Scene GetActiveScene()
