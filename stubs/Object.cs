@@ -82,11 +82,17 @@ namespace UnityEngine
             return (T)AddComponent(typeof(T));
         }
 
+        /// <summary>A script added to an active object wakes at once.</summary>
         internal Component AddComponent(System.Type type)
         {
             Component c = (Component)System.Activator.CreateInstance(type);
             c.gameObject = this;
             components.Add(c);
+            if (c is MonoBehaviour m && activeInHierarchy)
+            {
+                m.awoken = true;
+                Host.Call(m, "Awake");
+            }
             return c;
         }
 

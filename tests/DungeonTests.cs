@@ -214,13 +214,4 @@ public class DungeonTests : DungeonPlay
         Assert.Contains("removed Level Dialogue", entered);
         Assert.StartsWith("? no active object", Run("touch Player \"Level Dialogue\""));
     }
-
-    [Fact]
-    public void SavedCatShowsInTheLevel()
-    {
-        PlayerPrefs.SetInt("CharacterSelected", 1);
-        Run("scene \"SA Dungeon\"");
-        Assert.True(Find("Black Cat"));
-        Assert.False(Find("Mina"));
-    }
 }

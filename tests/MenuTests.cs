@@ -35,9 +35,9 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void LevelButtonLoadsTheLevelThroughLoading()
+    public void LevelButtonLoadsTheLevelThroughLoadingWithTheChosenCat()
     {
-        Run("press \"Menu Manager\" toCatSelect", "press \"Cat Selector\" confirmButtom", "press \"Menu Manager\" gotoLevel4");
+        Run("press \"Menu Manager\" toCatSelect", "press \"Cat Selector\" toggleRight", "press \"Cat Selector\" confirmButtom", "press \"Menu Manager\" gotoLevel4");
         Assert.DoesNotContain("scene", Run("wait 0.4"));
         Assert.Contains("scene: Loading", Run("wait 0.1"));
         Assert.Contains("shown firstWait", Run("wait 0.25"));
@@ -46,5 +46,7 @@ public class MenuTests : Play
         string rest = Run("wait 2.9");
         Assert.DoesNotContain("scene", rest);
         Assert.Contains("scene: TA Dungeon", Run("wait 0.2"));
+        Assert.True(Find("Black Cat"));
+        Assert.False(Find("Mina"));
     }
 }
