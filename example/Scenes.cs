@@ -76,7 +76,7 @@ public static class Scenes
         Player();
         DictionaryBook();
         Inventory();
-        GameObject panel = Obj("questionPanel"), door = Solid("Door", true);
+        GameObject panel = Obj("questionPanel"), door = Boxed("Door", true);
         door.tag = "Door";
         Set(door.AddComponent<doorScript>(), "newLevel", next);
         quizManager quiz = Obj("Question Manager").AddComponent<quizManager>();
@@ -89,7 +89,7 @@ public static class Scenes
         GameObject clickInventory = Obj("clickInventory"), particle = Obj("yureiParticle");
         for (int i = 0; i < 7; i++)
         {
-            GameObject yurei = Solid("Yurei", true);
+            GameObject yurei = Boxed("Yurei", true);
             yurei.AddComponent<Enemy>();
             yurei.AddComponent<Animator>();
             yurei.AddComponent<AudioSource>().clip = Clip("death");
@@ -98,35 +98,35 @@ public static class Scenes
             ghost.clickInventory = clickInventory;
             ghost.yureiParticle = particle;
         }
-        GameObject chest = Solid(row + " Chest", false, null, 3, 0.5f);
+        GameObject chest = Boxed(row + " Chest", false, null, 3, 0.5f);
         chest.tag = "Chest";
         chest.AddComponent<Animator>();
         chest.AddComponent<chestScript>();
-        GameObject platform = Obj("Platform", null, -3, 0), ride = Solid("Movement Platform", false, platform, 0, -0.25f);
+        GameObject platform = Obj("Platform", null, -3, 0), ride = Boxed("Movement Platform", false, platform, 0, -0.25f);
         ride.GetComponent<Collider2D>().size = new Vector2(3, 0.5f);
         platformMovement mover = platform.AddComponent<platformMovement>();
         Set(mover, "speed", 2f);
         Set(mover, "childPlatformTrans", ride.transform);
         Set(mover, "transformB", Obj("Point B", platform, 0, 4).transform);
         Set(mover, "startingPoint", Obj("Start Point", platform, 0, -0.25f).transform);
-        GameObject box = Solid("box push", false, null, -3.5f, 0.5f);
+        GameObject box = Boxed("box push", false, null, -3.5f, 0.5f);
         box.AddComponent<Rigidbody2D>();
         box.AddComponent<SpriteRenderer>();
         box.AddComponent<interactiveObject>().movingPlatform = platform;
         foreach (string name in new[] { "hScroll", "yScroll" })
         {
-            GameObject scroll = Solid(name, true);
+            GameObject scroll = Boxed(name, true);
             scroll.AddComponent<SpriteRenderer>();
             scroll.AddComponent<hScrollScript>();
         }
         GameObject.Find("hScroll").tag = "Scroll";
-        Solid("choose help", true).AddComponent<YHelp>();
-        GameObject torch = Solid("Torch", true);
+        Boxed("choose help", true).AddComponent<YHelp>();
+        GameObject torch = Boxed("Torch", true);
         torch.tag = "Torch";
         Set(torch.AddComponent<lightFlicker>(), "flickeringLight", torch.AddComponent<Light2D>());
-        Solid("Meat", false, null, 5, 0.5f).tag = "Health";
-        Solid("Level Dialogue", true, null, 8, 1).AddComponent<levelTriggerDia>();
-        foreach (string name in new[] { "flag", "chains", "vines", "gate", "button" }) Solid(name, true);
+        Boxed("Meat", false, null, 5, 0.5f).tag = "Health";
+        Boxed("Level Dialogue", true, null, 8, 1).AddComponent<levelTriggerDia>();
+        foreach (string name in new[] { "flag", "chains", "vines", "gate", "button" }) Boxed(name, true);
     }
 
     /// <summary>
@@ -139,7 +139,7 @@ public static class Scenes
         Player();
         DictionaryBook();
         Inventory();
-        GameObject boss = Solid("Boss", true), voice = Obj("voice"), panel = Obj("questionPanel"), menu = Obj("menuPanel");
+        GameObject boss = Boxed("Boss", true), voice = Obj("voice"), panel = Obj("questionPanel"), menu = Obj("menuPanel");
         panel.SetActive(false);
         menu.SetActive(false);
         voice.AddComponent<AudioSource>();
@@ -164,7 +164,7 @@ public static class Scenes
         GameObject events = Obj("EventSystem");
         events.AddComponent<EventSystem>();
         events.AddComponent<focusInput>();
-        Solid("Boss Intro", true, null, 6, 1).AddComponent<triggerBoss>();
+        Boxed("Boss Intro", true, null, 6, 1).AddComponent<triggerBoss>();
     }
 
     /// <summary>
@@ -189,12 +189,12 @@ public static class Scenes
         foreach (GameObject layout in fight.questionTexts) layout.SetActive(false);
         fight.hearts = Hearts(10);
         fight.bossHearts = BossHearts();
-        fight.Boss1 = Solid("Final Boss", true);
+        fight.Boss1 = Boxed("Final Boss", true);
         fight.BossQuestions = Data.FinalBossQuestions();
         fight.QLeft = 10;
         fight.QNumber = Counts(10);
         Obj("Only Menu").AddComponent<menuScript>();
-        for (int n = 1; n <= 4; n++) Solid("Answer " + n, true, null, 2 * n, 0.5f).AddComponent(typeof(finalBossController).Assembly.GetType("finalBossAnswer" + n));
+        for (int n = 1; n <= 4; n++) Boxed("Answer " + n, true, null, 2 * n, 0.5f).AddComponent(typeof(finalBossController).Assembly.GetType("finalBossAnswer" + n));
     }
 
     /// <summary>A dialogue, its start button and the "Holder" whose menu shows after it ends.</summary>
@@ -223,10 +223,10 @@ public static class Scenes
     /// <summary>The player on the ground, its cats shown by the saved choice.</summary>
     static void Player()
     {
-        GameObject ground = Solid("Ground", false, null, 0, -0.5f);
+        GameObject ground = Boxed("Ground", false, null, 0, -0.5f);
         ground.layer = Ground;
         ground.GetComponent<Collider2D>().size = new Vector2(400, 1);
-        GameObject player = Solid("Player", false, null, 0, 0.5f);
+        GameObject player = Boxed("Player", false, null, 0, 0.5f);
         player.tag = "Player";
         player.AddComponent<Rigidbody2D>();
         player.AddComponent<AudioSource>();
@@ -238,8 +238,8 @@ public static class Scenes
         move.groundCheck = Obj("groundCheck", player, 0, -0.5f).transform;
         move.whatIsGround = 1 << Ground;
         move.whatIsWall = 1 << Wall;
-        move.Big = Solid("Big", true);
-        move.Small = Solid("Small", true);
+        move.Big = Boxed("Big", true);
+        move.Small = Boxed("Small", true);
         move.Small.tag = "Small";
         multiManager cats = Obj("Cats", player).AddComponent<multiManager>();
         foreach (string cat in Data.Cats) Obj(cat, cats.gameObject);
@@ -249,7 +249,7 @@ public static class Scenes
     {
         return Enumerable.Range(0, count).Select(i =>
         {
-            GameObject heart = Solid("Heart " + (i + 1), true);
+            GameObject heart = Boxed("Heart " + (i + 1), true);
             heart.tag = "Hearts";
             return heart;
         }).ToArray();
@@ -259,13 +259,13 @@ public static class Scenes
     static void DictionaryBook()
     {
         if (UnityEngine.Object.FindObjectOfType<dictionaryScript>()) return;
-        GameObject book = Solid("Dictionary", true, null, 0, 8);
+        GameObject book = Boxed("Dictionary", true, null, 0, 8);
         book.AddComponent<AudioSource>();
         dictionaryScript words = book.AddComponent<dictionaryScript>();
         words.fullDictionary = Obj("fullDictionary", book);
         changeDictionary pages = book.AddComponent<changeDictionary>();
-        pages.dictionary1 = Solid("full dictionary 1", true, words.fullDictionary, 2, 0);
-        pages.dictionary2 = Solid("full dictionary 2", true, words.fullDictionary, 4, 0);
+        pages.dictionary1 = Boxed("full dictionary 1", true, words.fullDictionary, 2, 0);
+        pages.dictionary2 = Boxed("full dictionary 2", true, words.fullDictionary, 4, 0);
         pages.dictionary2.SetActive(false);
         Fill(words, book);
     }
@@ -279,7 +279,7 @@ public static class Scenes
         inventory.inventory = Obj("inventory");
         foreach (string row in new[] { "Vowel", "KA", "SA", "TA", "NA", "MA", "RA", "HA", "Y", "W" })
         {
-            GameObject icon = Solid("scroll_" + row.ToLowerInvariant(), true, inventory.inventory);
+            GameObject icon = Boxed("scroll_" + row.ToLowerInvariant(), true, inventory.inventory);
             icon.tag = "Scroll";
             Set(inventory, "scroll" + row, icon);
         }
@@ -305,7 +305,7 @@ public static class Scenes
     }
 
     /// <summary>An object with a box collider; without a place it gets the next free one on the row.</summary>
-    static GameObject Solid(string name, bool trigger, GameObject parent = null, float x = float.NaN, float y = 4)
+    static GameObject Boxed(string name, bool trigger, GameObject parent = null, float x = float.NaN, float y = 4)
     {
         GameObject g = Obj(name, parent, float.IsNaN(x) ? slot += 2 : x, y);
         g.AddComponent<Collider2D>().isTrigger = trigger;
