@@ -50,23 +50,23 @@ public static class Program
     static void Do(List<string> w)
     {
         if (!"wait key hold click rclick press type touch leave scene".Split(' ').Contains(w[0])) throw new ArgumentException("unknown command " + w[0]);
-        string arg = w.Count > 1 ? w[1] : throw new ArgumentException("usage: " + w[0] + " NAME");
+        string arg = w.Count > 1 ? w[1] : throw new ArgumentException("usage: " + w[0] + " NAME"), second = w.Count > 2 ? w[2] : "";
         switch (w[0])
         {
             case "wait": Host.Play(Number(arg)); break;
             case "key": Hold(arg.ToLowerInvariant(), Host.frameTime); break;
-            case "hold": Hold(arg.ToLowerInvariant(), Number(w.Count > 2 ? w[2] : "")); break;
+            case "hold": Hold(arg.ToLowerInvariant(), Number(second)); break;
             case "click": Host.Click(Find(arg), 0); break;
             case "rclick": Host.Click(Find(arg), 1); break;
-            case "press": Press(Find(arg), w.Count > 2 ? w[2] : "", w.Count > 3 ? w[3] : null); Host.Frame(); break;
+            case "press": Press(Find(arg), second, w.Count > 3 ? w[3] : null); Host.Frame(); break;
             case "type":
-                GameObject field = Find(arg);
-                if (EventSystem.current) EventSystem.current.SetSelectedGameObject(field);
-                field.GetComponent<InputField>().text = w.Count > 2 ? w[2] : "";
+                InputField field = Find(arg).GetComponent<InputField>() ?? throw new ArgumentException(arg + " has no input field");
+                if (EventSystem.current) EventSystem.current.SetSelectedGameObject(field.gameObject);
+                field.text = second;
                 Host.Frame();
                 break;
-            case "touch": Host.Touch(Find(arg), Find(w.Count > 2 ? w[2] : "")); Host.Frame(); break;
-            case "leave": Host.Leave(Find(arg), Find(w.Count > 2 ? w[2] : "")); Host.Frame(); break;
+            case "touch": Host.Touch(Find(arg), Find(second)); Host.Frame(); break;
+            case "leave": Host.Leave(Find(arg), Find(second)); Host.Frame(); break;
             case "scene": Host.Load(arg); Host.Frame(); break;
         }
     }
