@@ -131,10 +131,7 @@ namespace UnityEngine
         static void FixedStep()
         {
             foreach (MonoBehaviour m in Scripts().Where(m => m.enabled && m.started)) Call(m, "FixedUpdate");
-            foreach (Rigidbody2D body in objects.Where(g => g.activeInHierarchy).Select(g => g.GetComponent<Rigidbody2D>()).Where(b => b).ToList())
-            {
-                body.Step(Time.deltaTime);
-            }
+            foreach (Rigidbody2D body in Object.FindObjectsOfType<Rigidbody2D>()) body.Step(Time.deltaTime);
             touching.RemoveAll(t => !t.a || !t.b);
             foreach ((GameObject a, GameObject b) in touching.ToList())
             {
@@ -144,8 +141,7 @@ namespace UnityEngine
 
         static List<MonoBehaviour> Scripts()
         {
-            return objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components)
-                .OfType<MonoBehaviour>().Where(m => !m.destroyed).ToList();
+            return Object.FindObjectsOfType<MonoBehaviour>().ToList();
         }
 
         static void Remove(GameObject g)

@@ -1,7 +1,6 @@
 // Stand-in for the game engine: animators, sound, sprites, the UI, its event system and 2D lights,
 // written from how the scripts in src/ use them. Art and sound are blank and carry only a name.
 using System.Collections.Generic;
-using System.Linq;
 
 namespace UnityEngine
 {
