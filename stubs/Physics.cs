@@ -123,7 +123,7 @@ namespace UnityEngine
 
     /// <summary>
     /// Moves its object by its velocity each fixed step while gravity pulls it down; a solid collider
-    /// under it stops the fall.
+    /// under its bottom or its centre stops the fall and lifts it onto the top.
     /// </summary>
     public class Rigidbody2D : Component
     {
@@ -133,12 +133,12 @@ namespace UnityEngine
         {
             velocity.y -= 9.81f * dt;
             Collider2D body = GetComponent<Collider2D>();
-            float bottom = body ? body.Bottom : 0;
+            float bottom = body ? body.Bottom : 0, centre = transform.position.y;
             transform.position = transform.position + (Vector3)velocity * dt;
             if (!body || velocity.y > 0) return;
             foreach (Collider2D other in Physics2D.Colliders())
             {
-                if (other.isTrigger || other.gameObject == gameObject || !body.Overlaps(other) || bottom < other.Top - 0.25f) continue;
+                if (other.isTrigger || other.gameObject == gameObject || !body.Overlaps(other) || bottom < other.Top - 0.25f && centre <= other.Top) continue;
                 transform.position = transform.position + new Vector3(0, other.Top - body.Bottom, 0);
                 velocity.y = 0;
             }

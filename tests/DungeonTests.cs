@@ -34,16 +34,21 @@ public class DungeonTests : DungeonPlay
     [Fact]
     public void BigAndSmallLastTwoSecondsAndComeBackTwoLater()
     {
-        Run("press Player makeBig");
+        Run("press Player makeBig", "wait 1");
         Assert.Equal(3, Find("Player").transform.localScale.y);
+        Assert.InRange(At("Player").y, 1.45f, 1.55f);
         Assert.False(Find("Big"));
-        Run("wait 2");
+        Run("wait 1");
         Assert.Equal(1, Find("Player").transform.localScale.y);
         Assert.False(Find("Small"));
         Run("wait 2");
         Assert.True(Find("Small") && Find("Big"));
-        Run("press Player makeSmall");
+        Assert.InRange(At("Player").y, 0.45f, 0.55f);
+        Run("press Player makeSmall", "wait 1");
         Assert.Equal(0.5f, Find("Player").transform.localScale.y);
+        Assert.InRange(At("Player").y, 0.2f, 0.3f);
+        Run("wait 3", "hold d 1.5");
+        Assert.InRange(At("Player").y, 0.45f, 0.55f);
     }
 
     [Fact]
