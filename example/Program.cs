@@ -170,6 +170,7 @@ public static class Program
         if (animator) s.Append(" animator " + string.Join(" ", animator.values.Select(v => v.Key + "=" + v.Value)));
         Light2D light = g.GetComponent<Light2D>();
         if (light) s.Append(" intensity " + light.intensity.ToString("0.00", CultureInfo.InvariantCulture));
+        if (EventSystem.current && EventSystem.current.currentSelectedGameObject == g) s.Append(" focused");
         return s.AppendLine().ToString();
     }
 }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.EventSystems;
 using Xunit;
 
 public class BossTests : Play
@@ -76,7 +75,8 @@ public class BossTests : Play
     public void AnswerBoxGetsFocusBackAfterAClickElsewhere()
     {
         Run("click Boss", "wait 1", "type Answer ni", "click Boss");
-        Assert.Same(Find("Answer"), EventSystem.current.currentSelectedGameObject);
+        Assert.EndsWith(" focused", Run("show Answer").TrimEnd());
+        Assert.DoesNotContain("focused", Run("show Boss"));
     }
 
     [Fact]
