@@ -23,10 +23,10 @@ public class bossController : MonoBehaviour
     [SerializeField] string bossScene;
     public bossStore[] questions;
     /// <summary>
-    /// Static, so it outlives this instance and scene reloads; a later fight keeps drawing from
-    /// leftover questions until the list is empty.
+    /// Each fight's own list, filled from questions at Start, so a later fight or a reload starts
+    /// with all of its questions.
     /// </summary>
-    public static List<bossStore> unusedQuestions;
+    public List<bossStore> unusedQuestions;
     public bossStore currentQuestion;
     public GameObject blockWall;
     public InputField answer;
@@ -160,9 +160,12 @@ public class bossController : MonoBehaviour
                     bossHearts[0].gameObject.SetActive(false);
                 }
 
-                // A new question is drawn only after a right answer; a wrong one leaves the same
-                // question up.
-                setCurrentQuestion();
+                // A new question is drawn only after a right answer, while any are left; a wrong one
+                // leaves the same question up.
+                if (unusedQuestions.Count != 0)
+                {
+                    setCurrentQuestion();
+                }
             }
             else
             {

@@ -5,7 +5,6 @@ public class BossTests : Play
 {
     public BossTests()
     {
-        bossController.unusedQuestions = null;
         Run("scene \"3rd Boss\"");
     }
 
@@ -34,7 +33,7 @@ public class BossTests : Play
         Assert.Contains("shown endCanvas", last);
         Assert.Contains("shown bossDoor", last);
         Assert.Contains("hidden questionPanel", last);
-        Assert.Contains("error: ArgumentOutOfRangeException", last);
+        Assert.DoesNotContain("error", last);
     }
 
     [Fact]
@@ -64,7 +63,6 @@ public class BossTests : Play
     [Fact]
     public void VoiceReplaysTheSameWordInTheFourthBoss()
     {
-        bossController.unusedQuestions = null;
         Run("scene \"4th Boss\"", "click Boss", "wait 1");
         string word = Fight.currentQuestion.rightAnswer;
         Assert.Contains(word, Data.BossWords["4th Boss"]);
