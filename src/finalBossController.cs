@@ -62,7 +62,7 @@ public class finalBossController : MonoBehaviour
     void Update()
     {
         // Once the boss is at zero, this hides the fight, freezes the player through moveSpeed and
-        // loads the ending 1.5 seconds later.
+        // loads the ending 1.5 seconds later. It then turns itself off, so the hand-off starts once.
         if (bossHealth == 0)
         {
             questionPanel.gameObject.SetActive(false);
@@ -70,6 +70,7 @@ public class finalBossController : MonoBehaviour
             transitionPanel.gameObject.SetActive(true);
             GameObject.Find("Player").GetComponent<playerMovement>().moveSpeed = 0;
             StartCoroutine(finalBossTransition(1.5f));
+            enabled = false;
         }
     }
 
@@ -87,8 +88,8 @@ public class finalBossController : MonoBehaviour
     public void setCurrentQuestion()
     //sets another random question to display after answering one
     {
-       // Integer Random.Range excludes its upper bound, giving 0..Count-1. The list must not be
-       // empty, because with Count 0 index 0 is out of range.
+       // Integer Random.Range excludes its upper bound, giving 0..Count-1. Callers draw only while
+       // the list is not empty, because with Count 0 index 0 is out of range.
        int random = Random.Range(0, BossUnusedQuestions.Count);
         BossCurrentQuestion = BossUnusedQuestions[random];
         questionPanel.gameObject.SetActive(true);
@@ -195,8 +196,9 @@ public class finalBossController : MonoBehaviour
 
             hit.Play();
 
-            // These are tested before the decrement below. Starting from 10, right answers three,
-            // five, seven and nine hide bossHearts[4], [3], [2] and [1].
+            // These are tested after the decrement. Starting from 10, right answers two, four, six,
+            // eight and ten hide bossHearts[4], [3], [2], [1] and [0].
+            bossHealth = bossHealth - 1;
             if (bossHealth == 8)
             {
                 bossHearts[4].gameObject.SetActive(false);
@@ -222,10 +224,13 @@ public class finalBossController : MonoBehaviour
                 bossHearts[0].gameObject.SetActive(false);
             }
 
-             bossHealth = bossHealth - 1;
             QLeft = QLeft - 1; 
             printQ.text = QNumber[QLeft];
-            StartCoroutine(inbetweenQ(1));
+            // The next question comes only while any are left.
+            if (BossUnusedQuestions.Count != 0)
+            {
+                StartCoroutine(inbetweenQ(1));
+            }
          }
          else
          {

@@ -55,7 +55,9 @@ public class FinalTests : Play
         string last = Zone(true);
         Assert.Contains("shown transitionPanel", last);
         Assert.Contains("hidden Final Boss", last);
-        Assert.Contains("scene: Loading", Run("wait 2"));
+        string transition = Run("wait 2");
+        Assert.Contains("scene: Loading", transition);
+        Assert.DoesNotContain("error", transition);
         Assert.Contains("scene: Ending", Run("wait 4.3"));
     }
 
