@@ -255,10 +255,9 @@ public static class Scenes
         }).ToArray();
     }
 
-    /// <summary>The dictionary, kept from an earlier scene or made here with its two pages.</summary>
+    /// <summary>The dictionary with its two pages, which each scene that has it brings.</summary>
     static void DictionaryBook()
     {
-        if (UnityEngine.Object.FindObjectOfType<dictionaryScript>()) return;
         GameObject book = Boxed("Dictionary", true, null, 0, 8);
         book.AddComponent<AudioSource>();
         dictionaryScript words = book.AddComponent<dictionaryScript>();

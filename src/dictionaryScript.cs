@@ -97,7 +97,13 @@ public class dictionaryScript : MonoBehaviour
 
     void Awake()
     {
-        // Keeps this object, its Text entries and its click counter alive across scene loads.
+        // Keeps this object, its Text entries and its click counter alive across scene loads. A
+        // scene loaded again brings its own dictionary, which goes, so the kept one stays the only one.
+        if (FindObjectsOfType<dictionaryScript>().Length > 1)
+        {
+            Destroy(gameObject);
+            return;
+        }
         DontDestroyOnLoad(gameObject);
     }
 
@@ -211,7 +217,7 @@ public class dictionaryScript : MonoBehaviour
         }
         if (scaryClicked == true)
         {
-            scaryVocab.text = "Scary: こわいい";
+            scaryVocab.text = "Scary: こわい";
         }
         if (fireClicked == true)
         {
@@ -231,7 +237,7 @@ public class dictionaryScript : MonoBehaviour
         }
         if (testClicked == true)
         {
-            testVocab.text = "Test: しんけん";
+            testVocab.text = "Test: しけん";
         }
         if (bunnyClicked == true)
         {

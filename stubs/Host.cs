@@ -54,7 +54,10 @@ namespace UnityEngine
             random = new System.Random(1);
         }
 
-        /// <summary>Destroys every object not kept, then builds the named scene and starts its scripts.</summary>
+        /// <summary>
+        /// Destroys every object not kept, then builds the named scene, destroys what its scripts'
+        /// Awake destroyed, and starts its scripts.
+        /// </summary>
         internal static void Load(string scene)
         {
             if (!builders.TryGetValue(scene, out Action build))
@@ -72,6 +75,7 @@ namespace UnityEngine
             sceneName = scene;
             events.Add("scene: " + scene);
             build();
+            DestroyQueued();
             StartScripts();
         }
 
@@ -94,12 +98,7 @@ namespace UnityEngine
             }
             keysDown.Clear();
             mouseDown = new bool[3];
-            foreach (Object o in destroyQueue.ToList())
-            {
-                if (o is GameObject g) Remove(g);
-                else if (o is Component c) { c.destroyed = true; c.gameObject.components.Remove(c); }
-            }
-            destroyQueue.Clear();
+            DestroyQueued();
             if (sceneToLoad != null)
             {
                 string scene = sceneToLoad;
@@ -107,6 +106,16 @@ namespace UnityEngine
                 Load(scene);
             }
             Time.time += Time.deltaTime;
+        }
+
+        static void DestroyQueued()
+        {
+            foreach (Object o in destroyQueue.ToList())
+            {
+                if (o is GameObject g) Remove(g);
+                else if (o is Component c) { c.destroyed = true; c.gameObject.components.Remove(c); }
+            }
+            destroyQueue.Clear();
         }
 
         /// <summary>Awake for scripts whose object is active, then Start for those enabled.</summary>

@@ -143,9 +143,11 @@ public class DungeonTests : DungeonPlay
         Assert.Contains("shown full dictionary 1", Run("press Dictionary checkingButtonLeft"));
         Assert.Contains("hidden fullDictionary", Run("click Dictionary"));
         GameObject book = Find("Dictionary");
-        Run("scene \"KA Dungeon\"");
+        Run("scene \"3rd Boss\"", "rclick Boss", "wait 0.1");
         Assert.Same(book, Find("Dictionary"));
+        Assert.Single(Object.FindObjectsOfType<dictionaryScript>());
         Assert.Equal("Ghost: ゆれい", Get<UnityEngine.UI.Text>("ghostVocab").text);
+        Assert.Equal("Test: しけん", Get<UnityEngine.UI.Text>("testVocab").text);
     }
 
     [Fact]
