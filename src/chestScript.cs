@@ -72,8 +72,11 @@ public class chestScript : MonoBehaviour
     }
     public void OnCollisionExit2D(Collision2D player)
     {
-        // Removing this component when any collider leaves stops further opening, so each chest
+        // Removing this component when the player leaves stops further opening, so each chest
         // spawns its scrolls once.
-        Destroy(GetComponent<chestScript>());
+        if (player.gameObject.tag == "Player")
+        {
+            Destroy(GetComponent<chestScript>());
+        }
     }
 }

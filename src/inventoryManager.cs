@@ -43,11 +43,12 @@ public class inventoryManager : MonoBehaviour
         }
     }
     /// <summary>
-    /// This only clears the flag. On the next frame clickScroll hides the panel and every large
-    /// image.
+    /// This clears the flag and the panel's count, so the next E press opens it. On the next frame
+    /// clickScroll hides the panel and every large image.
     /// </summary>
     public void disableInventory(){
         inventoryUp = false;
+        counter2 = 0;
     }
     /// <summary>
     /// Runs every frame. The hide pass and the click check are separate, so both can run in the
@@ -78,6 +79,18 @@ public class inventoryManager : MonoBehaviour
             RaycastHit2D hit = Physics2D.Raycast (new Vector2 (temp.x, temp.y), Vector2.zero);
 
             if (hit.collider != null) {
+                // A count starts again once its large image is hidden, by another icon's click or by
+                // closing the inventory, so the next click on that icon shows it.
+                if (bigScrollVowel.activeSelf == false) { counter3 = 0; }
+                if (bigScrollKA.activeSelf == false) { counter4 = 0; }
+                if (bigScrollSA.activeSelf == false) { counter5 = 0; }
+                if (bigScrollTA.activeSelf == false) { counter6 = 0; }
+                if (bigScrollNA.activeSelf == false) { counter7 = 0; }
+                if (bigScrollMA.activeSelf == false) { counter8 = 0; }
+                if (bigScrollRA.activeSelf == false) { counter9 = 0; }
+                if (bigScrollHA.activeSelf == false) { counter10 = 0; }
+                if (bigScrollY.activeSelf == false) { counter11 = 0; }
+                if (bigScrollW.activeSelf == false) { counter12 = 0; }
                 // Each branch first hides the other large images and the new-scroll marker. The
                 // parity of its own counter then decides whether its image ends up shown. The
                 // paper sound plays only when an image opens.
@@ -93,8 +106,8 @@ public class inventoryManager : MonoBehaviour
                     bigScrollY.gameObject.SetActive (false);
                     bigScrollW.gameObject.SetActive (false);
                     newScroll.gameObject.SetActive (false);
-                    // Example: clicking the vowel icon three times gives counts 1, 2, 3, which
-                    // means shown, hidden, shown.
+                    // Example: clicking the vowel icon three times gives counts 1, 2 and, as the
+                    // hidden image set it back to zero, 1 again, which means shown, hidden, shown.
                     counter3++;
                     if (counter3 % 2 != 1) {
                         bigScrollVowel.gameObject.SetActive (false);

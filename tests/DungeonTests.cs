@@ -117,6 +117,7 @@ public class DungeonTests : DungeonPlay
     [Fact]
     public void ChestGivesItsScrollAndTheInventoryShowsIt()
     {
+        Run("touch \"box push\" \"Vowel Chest\"", "leave \"box push\" \"Vowel Chest\"");
         string opened = Run("touch Player \"Vowel Chest\"", "leave Player \"Vowel Chest\"");
         Assert.Contains("shown scroll_vowel", opened);
         Assert.Contains("shown newScroll", opened);
@@ -127,7 +128,10 @@ public class DungeonTests : DungeonPlay
         Assert.Contains("shown bigScrollVowel", big);
         Assert.Contains("hidden newScroll", big);
         Assert.Contains("hidden bigScrollVowel", Run("click scroll_vowel"));
+        Run("press \"Inventory Manager\" spawnScrollKA", "click scroll_vowel", "click scroll_ka");
+        Assert.Contains("shown bigScrollVowel", Run("click scroll_vowel"));
         Assert.Contains("hidden inventory", Run("key e"));
+        Assert.Contains("shown bigScrollVowel", Run("key e", "click scroll_vowel"));
     }
 
     [Fact]
