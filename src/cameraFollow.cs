@@ -18,7 +18,8 @@ public class cameraFollow : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        target = GameObject.Find("Player").transform;
+        GameObject player = GameObject.Find("Player");
+        target = player ? player.transform : null;
         if(target)
         {
             Vector3 point = GetComponent<Camera>().WorldToViewportPoint(target.position);

@@ -76,7 +76,7 @@ public class playerMovement : MonoBehaviour
         RaycastHit2D hit = Physics2D.Raycast(new Vector2(mousePos.x, mousePos.y), Vector2.zero);
         if (hit.collider != null)
         {
-            if (hit.collider.name == "Big" || hit.collider.name == "Small" && Input.GetKeyDown(KeyCode.Space))
+            if ((hit.collider.name == "Big" || hit.collider.name == "Small") && Input.GetKeyDown(KeyCode.Space))
             {
                 doubleJumped = true;
             }
