@@ -13,22 +13,21 @@ public class inventoryManager : MonoBehaviour
     public AudioClip sccroll;
 
     /// <summary>
-    /// There is one click counter per toggle. counter2 is the inventory panel; counter3 to
-    /// counter12 are the large images in the order vowel, KA, SA, TA, NA, MA, RA, HA, Y, W. An odd
-    /// count means shown and an even count means hidden. They start at zero, so the first press
-    /// always shows.
+    /// There is one click counter per toggle: countInventory for the panel and one for each large
+    /// image. An odd count means shown and an even count means hidden. They start at zero, so the
+    /// first press always shows.
     /// </summary>
-    private int counter2;
-    private int counter3;
-    private int counter4;
-    private int counter5;
-    private int counter6;
-    private int counter7;
-    private int counter8;
-    private int counter9;
-    private int counter10;
-    private int counter11;
-    private int counter12;
+    private int countInventory;
+    private int countVowel;
+    private int countKA;
+    private int countSA;
+    private int countTA;
+    private int countNA;
+    private int countMA;
+    private int countRA;
+    private int countHA;
+    private int countY;
+    private int countW;
 
     public bool inventoryUp;
     /// <summary>
@@ -48,7 +47,7 @@ public class inventoryManager : MonoBehaviour
     /// </summary>
     public void disableInventory(){
         inventoryUp = false;
-        counter2 = 0;
+        countInventory = 0;
     }
     /// <summary>
     /// Runs every frame. The hide pass and the click check are separate, so both can run in the
@@ -75,22 +74,22 @@ public class inventoryManager : MonoBehaviour
         // matched below.
         if (Input.GetMouseButtonDown (0)) {
             // Camera.main needs a camera tagged MainCamera in the scene, otherwise this throws.
-            Vector3 temp = Camera.main.ScreenToWorldPoint (Input.mousePosition);
-            RaycastHit2D hit = Physics2D.Raycast (new Vector2 (temp.x, temp.y), Vector2.zero);
+            Vector3 mousePos = Camera.main.ScreenToWorldPoint (Input.mousePosition);
+            RaycastHit2D hit = Physics2D.Raycast (new Vector2 (mousePos.x, mousePos.y), Vector2.zero);
 
             if (hit.collider != null) {
                 // A count starts again once its large image is hidden, by another icon's click or by
                 // closing the inventory, so the next click on that icon shows it.
-                if (bigScrollVowel.activeSelf == false) { counter3 = 0; }
-                if (bigScrollKA.activeSelf == false) { counter4 = 0; }
-                if (bigScrollSA.activeSelf == false) { counter5 = 0; }
-                if (bigScrollTA.activeSelf == false) { counter6 = 0; }
-                if (bigScrollNA.activeSelf == false) { counter7 = 0; }
-                if (bigScrollMA.activeSelf == false) { counter8 = 0; }
-                if (bigScrollRA.activeSelf == false) { counter9 = 0; }
-                if (bigScrollHA.activeSelf == false) { counter10 = 0; }
-                if (bigScrollY.activeSelf == false) { counter11 = 0; }
-                if (bigScrollW.activeSelf == false) { counter12 = 0; }
+                if (bigScrollVowel.activeSelf == false) { countVowel = 0; }
+                if (bigScrollKA.activeSelf == false) { countKA = 0; }
+                if (bigScrollSA.activeSelf == false) { countSA = 0; }
+                if (bigScrollTA.activeSelf == false) { countTA = 0; }
+                if (bigScrollNA.activeSelf == false) { countNA = 0; }
+                if (bigScrollMA.activeSelf == false) { countMA = 0; }
+                if (bigScrollRA.activeSelf == false) { countRA = 0; }
+                if (bigScrollHA.activeSelf == false) { countHA = 0; }
+                if (bigScrollY.activeSelf == false) { countY = 0; }
+                if (bigScrollW.activeSelf == false) { countW = 0; }
                 // Each branch first hides the other large images and the new-scroll marker. The
                 // parity of its own counter then decides whether its image ends up shown. The
                 // paper sound plays only when an image opens.
@@ -108,8 +107,8 @@ public class inventoryManager : MonoBehaviour
                     newScroll.gameObject.SetActive (false);
                     // Example: clicking the vowel icon three times gives counts 1, 2 and, as the
                     // hidden image set it back to zero, 1 again, which means shown, hidden, shown.
-                    counter3++;
-                    if (counter3 % 2 != 1) {
+                    countVowel++;
+                    if (countVowel % 2 != 1) {
                         bigScrollVowel.gameObject.SetActive (false);
                     } else {
                         bigScrollVowel.gameObject.SetActive (true);
@@ -128,8 +127,8 @@ public class inventoryManager : MonoBehaviour
                     bigScrollY.gameObject.SetActive (false);
                     bigScrollW.gameObject.SetActive (false);
                     newScroll.gameObject.SetActive (false);
-                    counter4++;
-                    if (counter4 % 2 != 1) {
+                    countKA++;
+                    if (countKA % 2 != 1) {
                         bigScrollKA.gameObject.SetActive (false);
                     } else {
                         bigScrollKA.gameObject.SetActive (true);
@@ -148,8 +147,8 @@ public class inventoryManager : MonoBehaviour
                     bigScrollY.gameObject.SetActive (false);
                     bigScrollW.gameObject.SetActive (false);
                     newScroll.gameObject.SetActive (false);
-                    counter5++;
-                    if (counter5 % 2 != 1) {
+                    countSA++;
+                    if (countSA % 2 != 1) {
                         bigScrollSA.gameObject.SetActive (false);
                     } else {
                         bigScrollSA.gameObject.SetActive (true);
@@ -168,8 +167,8 @@ public class inventoryManager : MonoBehaviour
                     bigScrollY.gameObject.SetActive (false);
                     bigScrollW.gameObject.SetActive (false);
                     newScroll.gameObject.SetActive (false);
-                    counter6++;
-                    if (counter6 % 2 != 1) {
+                    countTA++;
+                    if (countTA % 2 != 1) {
                         bigScrollTA.gameObject.SetActive (false);
                     } else {
                         bigScrollTA.gameObject.SetActive (true);
@@ -188,8 +187,8 @@ public class inventoryManager : MonoBehaviour
                     bigScrollY.gameObject.SetActive (false);
                     bigScrollW.gameObject.SetActive (false);
                     newScroll.gameObject.SetActive (false);
-                    counter7++;
-                    if (counter7 % 2 != 1) {
+                    countNA++;
+                    if (countNA % 2 != 1) {
                         bigScrollNA.gameObject.SetActive (false);
                     } else {
                         bigScrollNA.gameObject.SetActive (true);
@@ -208,8 +207,8 @@ public class inventoryManager : MonoBehaviour
                     bigScrollY.gameObject.SetActive (false);
                     bigScrollW.gameObject.SetActive (false);
                     newScroll.gameObject.SetActive (false);
-                    counter8++;
-                    if (counter8 % 2 != 1) {
+                    countMA++;
+                    if (countMA % 2 != 1) {
                         bigScrollMA.gameObject.SetActive (false);
                     } else {
                         bigScrollMA.gameObject.SetActive (true);
@@ -228,8 +227,8 @@ public class inventoryManager : MonoBehaviour
                     bigScrollY.gameObject.SetActive (false);
                     bigScrollW.gameObject.SetActive (false);
                     newScroll.gameObject.SetActive (false);
-                    counter9++;
-                    if (counter9 % 2 != 1) {
+                    countRA++;
+                    if (countRA % 2 != 1) {
                         bigScrollRA.gameObject.SetActive (false);
                     } else {
                         bigScrollRA.gameObject.SetActive (true);
@@ -248,8 +247,8 @@ public class inventoryManager : MonoBehaviour
                     bigScrollY.gameObject.SetActive (false);
                     bigScrollW.gameObject.SetActive (false);
                     newScroll.gameObject.SetActive (false);
-                    counter10++;
-                    if (counter10 % 2 != 1) {
+                    countHA++;
+                    if (countHA % 2 != 1) {
                         bigScrollHA.gameObject.SetActive (false);
                     } else {
                         bigScrollHA.gameObject.SetActive (true);
@@ -269,8 +268,8 @@ public class inventoryManager : MonoBehaviour
                     bigScrollY.gameObject.SetActive (false);
                     bigScrollW.gameObject.SetActive (false);
                     newScroll.gameObject.SetActive (false);
-                    counter11++;
-                    if (counter11 % 2 != 1) {
+                    countY++;
+                    if (countY % 2 != 1) {
                         bigScrollY.gameObject.SetActive (false);
                     } else {
                         bigScrollY.gameObject.SetActive (true);
@@ -290,8 +289,8 @@ public class inventoryManager : MonoBehaviour
                     bigScrollY.gameObject.SetActive (false);
                     bigScrollW.gameObject.SetActive (true);
                     newScroll.gameObject.SetActive (false);
-                    counter12++;
-                    if (counter12 % 2 != 1) {
+                    countW++;
+                    if (countW % 2 != 1) {
                         bigScrollW.gameObject.SetActive (false);
                     } else {
                         bigScrollW.gameObject.SetActive (true);
@@ -433,8 +432,8 @@ public class inventoryManager : MonoBehaviour
     public void showInventory(){
         // Parity toggle for the panel: presses 1, 2, 3 give open, closed, open. Both branches set
         // inventoryUp, so the flag always matches the panel.
-        counter2++;
-        if (counter2 % 2 != 1) {
+        countInventory++;
+        if (countInventory % 2 != 1) {
             // stop being drawn on the screen.
             inventory.gameObject.SetActive (false);
             inventoryUp = false;
