@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 public class YHelp : MonoBehaviour
 {
     public GameObject yHelping;
-    int counter3;
+    int helpClicks;
     // Start is called before the first frame update
     void Start()
     {
@@ -24,8 +24,8 @@ public class YHelp : MonoBehaviour
             {
                 if (hit.collider.name == "choose help")
                 {
-                    counter3++;
-                    if(counter3 % 2 == 1)
+                    helpClicks++;
+                    if(helpClicks % 2 == 1)
                     {
                         yHelping.gameObject.SetActive(true); //renable
                     }

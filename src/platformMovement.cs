@@ -3,7 +3,7 @@ using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Ping-pongs the child platform between its own start position and transformB. In "HA Dungeon" it
-/// moves only through setUp and setDown. number is 1 for moving up, 0 for moving down and 2 for
+/// moves only through setUp and setDown. moveState is 1 for moving up, 0 for moving down and 2 for
 /// idle.
 /// </summary>
 public class platformMovement : MonoBehaviour
@@ -16,7 +16,7 @@ public class platformMovement : MonoBehaviour
 
     [SerializeField]
     private float speed;
-    private int number;
+    private int moveState;
 
     [SerializeField]
     private Transform childPlatformTrans;
@@ -34,7 +34,7 @@ public class platformMovement : MonoBehaviour
         nextPos = posB;
 
         startingPos = startingPoint.localPosition;
-        number = 2;
+        moveState = 2;
     }
 
     void Update()
@@ -45,12 +45,12 @@ public class platformMovement : MonoBehaviour
             platformMove();
         }
 
-        if (number == 1)
+        if (moveState == 1)
         {
             moveUp();
         }
 
-        if (number == 0)
+        if (moveState == 0)
         {
             moveDown();
         }
@@ -85,7 +85,7 @@ public class platformMovement : MonoBehaviour
 
         if (Vector3.Distance(childPlatformTrans.localPosition, nextPos) <= 0.01)
         {
-            number = 2;
+            moveState = 2;
         }
     }
 
@@ -96,20 +96,20 @@ public class platformMovement : MonoBehaviour
 
         if (Vector3.Distance(childPlatformTrans.localPosition, startingPos) <= 0.01)
         {
-            number = 2;
+            moveState = 2;
         }
     }
 
     public void setUp()
     {
-        number = 1;
+        moveState = 1;
     }
     public void setDown()
     {
-        number = 0;
+        moveState = 0;
     }
     public void stop()
     {
-        number = 2;
+        moveState = 2;
     }
 }
