@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class bossVoice : MonoBehaviour
 {
-    AudioSource voiceList;
+    AudioSource voiceSource;
     /// <summary>
     /// Order is fixed by makeSound: index 0 is "san" through index 19 "nihongo", so 20 clips are
     /// needed in that order.
@@ -14,7 +14,7 @@ public class bossVoice : MonoBehaviour
     public AudioClip[] voiceAnswer;
     void Start()
     {
-        voiceList = GetComponent<AudioSource>();
+        voiceSource = GetComponent<AudioSource>();
     }
 
     void Update()
@@ -30,122 +30,122 @@ public class bossVoice : MonoBehaviour
     {
         if (currentQuestionVoice.rightAnswer == "san")
         {
-            voiceList.clip = voiceAnswer[0];
-            voiceList.Play();
+            voiceSource.clip = voiceAnswer[0];
+            voiceSource.Play();
             return;
         }
         if (currentQuestionVoice.rightAnswer == "ni")
         {
-            voiceList.clip = voiceAnswer[1];
-            voiceList.Play();
+            voiceSource.clip = voiceAnswer[1];
+            voiceSource.Play();
             return;
         }
         if (currentQuestionVoice.rightAnswer == "ame")
         {
-            voiceList.clip = voiceAnswer[2];
-            voiceList.Play();
+            voiceSource.clip = voiceAnswer[2];
+            voiceSource.Play();
             return;
         }
         if (currentQuestionVoice.rightAnswer == "umi")
         {
-            voiceList.clip = voiceAnswer[3];
-            voiceList.Play();
+            voiceSource.clip = voiceAnswer[3];
+            voiceSource.Play();
             return;
         }
         if (currentQuestionVoice.rightAnswer == "osoi")
         {
-            voiceList.clip = voiceAnswer[4];
-            voiceList.Play();
+            voiceSource.clip = voiceAnswer[4];
+            voiceSource.Play();
             return;
         }
         if (currentQuestionVoice.rightAnswer == "gatsu")
         {
-            voiceList.clip = voiceAnswer[5];
-            voiceList.Play();
+            voiceSource.clip = voiceAnswer[5];
+            voiceSource.Play();
             return;
         }
         if (currentQuestionVoice.rightAnswer == "onna")
         {
-            voiceList.clip = voiceAnswer[6];
-            voiceList.Play();
+            voiceSource.clip = voiceAnswer[6];
+            voiceSource.Play();
             return;
         }
         if (currentQuestionVoice.rightAnswer == "ongaku")
         {
-            voiceList.clip = voiceAnswer[7];
-            voiceList.Play();
+            voiceSource.clip = voiceAnswer[7];
+            voiceSource.Play();
             return;
         }
         if (currentQuestionVoice.rightAnswer == "natsu")
         {
-            voiceList.clip = voiceAnswer[8];
-            voiceList.Play();
+            voiceSource.clip = voiceAnswer[8];
+            voiceSource.Play();
             return;
         }
         if (currentQuestionVoice.rightAnswer == "namae")
         {
-            voiceList.clip = voiceAnswer[9];
-            voiceList.Play();
+            voiceSource.clip = voiceAnswer[9];
+            voiceSource.Play();
             return;
         }
         if (currentQuestionVoice.rightAnswer == "nani")
         {
-            voiceList.clip = voiceAnswer[10];
-            voiceList.Play();
+            voiceSource.clip = voiceAnswer[10];
+            voiceSource.Play();
             return;
         }
         if (currentQuestionVoice.rightAnswer == "nen")
         {
-            voiceList.clip = voiceAnswer[11];
-            voiceList.Play();
+            voiceSource.clip = voiceAnswer[11];
+            voiceSource.Play();
             return;
         }
         if (currentQuestionVoice.rightAnswer == "nemui")
         {
-            voiceList.clip = voiceAnswer[12];
-            voiceList.Play();
+            voiceSource.clip = voiceAnswer[12];
+            voiceSource.Play();
             return;
         }
         if (currentQuestionVoice.rightAnswer == "mae")
         {
-            voiceList.clip = voiceAnswer[13];
-            voiceList.Play();
+            voiceSource.clip = voiceAnswer[13];
+            voiceSource.Play();
             return;
         }
         if (currentQuestionVoice.rightAnswer == "nomu")
         {
-            voiceList.clip = voiceAnswer[14];
-            voiceList.Play();
+            voiceSource.clip = voiceAnswer[14];
+            voiceSource.Play();
             return;
         }
         if (currentQuestionVoice.rightAnswer == "man")
         {
-            voiceList.clip = voiceAnswer[15];
-            voiceList.Play();
+            voiceSource.clip = voiceAnswer[15];
+            voiceSource.Play();
             return;
         }
         if (currentQuestionVoice.rightAnswer == "mizu")
         {
-            voiceList.clip = voiceAnswer[16];
-            voiceList.Play();
+            voiceSource.clip = voiceAnswer[16];
+            voiceSource.Play();
             return;
         }
         if (currentQuestionVoice.rightAnswer == "kanashii")
         {
-            voiceList.clip = voiceAnswer[17];
-            voiceList.Play();
+            voiceSource.clip = voiceAnswer[17];
+            voiceSource.Play();
             return;
         }
         if (currentQuestionVoice.rightAnswer == "motsu")
         {
-            voiceList.clip = voiceAnswer[18];
-            voiceList.Play();
+            voiceSource.clip = voiceAnswer[18];
+            voiceSource.Play();
             return;
         }
         if (currentQuestionVoice.rightAnswer == "nihongo")
         {
-            voiceList.clip = voiceAnswer[19];
-            voiceList.Play();
+            voiceSource.clip = voiceAnswer[19];
+            voiceSource.Play();
         }
     }
 
@@ -154,6 +154,6 @@ public class bossVoice : MonoBehaviour
     /// </summary>
     public void playAgain()
     {
-        voiceList.Play();
+        voiceSource.Play();
     }
 }

@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class bossVoice2 : MonoBehaviour
 {
-    AudioSource voiceList;
+    AudioSource voiceSource;
     /// <summary>
     /// Order is fixed by makeSound2: index 0 is "hairu" through index 19 "suru", so 20 clips are
     /// needed in that order.
@@ -14,7 +14,7 @@ public class bossVoice2 : MonoBehaviour
     public AudioClip[] voiceAnswer;
     void Start()
     {
-        voiceList = GetComponent<AudioSource>();
+        voiceSource = GetComponent<AudioSource>();
     }
 
     void Update()
@@ -29,124 +29,124 @@ public class bossVoice2 : MonoBehaviour
     {
         if (currentQuestionVoice.rightAnswer == "hairu")
         {
-            voiceList.clip = voiceAnswer[0];
-            voiceList.Play();
+            voiceSource.clip = voiceAnswer[0];
+            voiceSource.Play();
             return;
         }
         if (currentQuestionVoice.rightAnswer == "hachi")
         {
-            voiceList.clip = voiceAnswer[1];
-            voiceList.Play();
+            voiceSource.clip = voiceAnswer[1];
+            voiceSource.Play();
             return;
         }
         if (currentQuestionVoice.rightAnswer == "hataraku")
         {
-            voiceList.clip = voiceAnswer[2];
-            voiceList.Play();
+            voiceSource.clip = voiceAnswer[2];
+            voiceSource.Play();
             return;
         }
         if (currentQuestionVoice.rightAnswer == "hana")
         {
-            voiceList.clip = voiceAnswer[3];
-            voiceList.Play();
+            voiceSource.clip = voiceAnswer[3];
+            voiceSource.Play();
             return;
         }
         if (currentQuestionVoice.rightAnswer == "hito")
         {
-            voiceList.clip = voiceAnswer[4];
-            voiceList.Play();
+            voiceSource.clip = voiceAnswer[4];
+            voiceSource.Play();
             return;
         }
         if (currentQuestionVoice.rightAnswer == "gohan")
         {
-            voiceList.clip = voiceAnswer[5];
-            voiceList.Play();
+            voiceSource.clip = voiceAnswer[5];
+            voiceSource.Play();
             return;
         }
         if (currentQuestionVoice.rightAnswer == "fuku")
         {
-            voiceList.clip = voiceAnswer[6];
-            voiceList.Play();
+            voiceSource.clip = voiceAnswer[6];
+            voiceSource.Play();
             return;
         }
         if (currentQuestionVoice.rightAnswer == "ofuro")
         {
-            voiceList.clip = voiceAnswer[7];
-            voiceList.Play();
+            voiceSource.clip = voiceAnswer[7];
+            voiceSource.Play();
             return;
         }
         if (currentQuestionVoice.rightAnswer == "hon")
         {
-            voiceList.clip = voiceAnswer[8];
-            voiceList.Play();
+            voiceSource.clip = voiceAnswer[8];
+            voiceSource.Play();
             return;
         }
         if (currentQuestionVoice.rightAnswer == "roku")
         {
-            voiceList.clip = voiceAnswer[9];
-            voiceList.Play();
+            voiceSource.clip = voiceAnswer[9];
+            voiceSource.Play();
             return;
         }
         if (currentQuestionVoice.rightAnswer == "kirei")
         {
-            voiceList.clip = voiceAnswer[10];
-            voiceList.Play();
+            voiceSource.clip = voiceAnswer[10];
+            voiceSource.Play();
             return;
         }
         if (currentQuestionVoice.rightAnswer == "kuru")
         {
-            voiceList.clip = voiceAnswer[11];
-            voiceList.Play();
+            voiceSource.clip = voiceAnswer[11];
+            voiceSource.Play();
             return;
         }
         // Whole-string equality keeps "kuru" from matching "kuruma", so the order of these two
         // checks does not matter.
         if (currentQuestionVoice.rightAnswer == "kuruma")
         {
-            voiceList.clip = voiceAnswer[12];
-            voiceList.Play();
+            voiceSource.clip = voiceAnswer[12];
+            voiceSource.Play();
             return;
         }
         if (currentQuestionVoice.rightAnswer == "kuroi")
         {
-            voiceList.clip = voiceAnswer[13];
-            voiceList.Play();
+            voiceSource.clip = voiceAnswer[13];
+            voiceSource.Play();
             return;
         }
         if (currentQuestionVoice.rightAnswer == "shiroi")
         {
-            voiceList.clip = voiceAnswer[14];
-            voiceList.Play();
+            voiceSource.clip = voiceAnswer[14];
+            voiceSource.Play();
             return;
         }
         if (currentQuestionVoice.rightAnswer == "shinbun")
         {
-            voiceList.clip = voiceAnswer[15];
-            voiceList.Play();
+            voiceSource.clip = voiceAnswer[15];
+            voiceSource.Play();
             return;
         }
         if (currentQuestionVoice.rightAnswer == "tsukuru")
         {
-            voiceList.clip = voiceAnswer[16];
-            voiceList.Play();
+            voiceSource.clip = voiceAnswer[16];
+            voiceSource.Play();
             return;
         }
         if (currentQuestionVoice.rightAnswer == "miru")
         {
-            voiceList.clip = voiceAnswer[17];
-            voiceList.Play();
+            voiceSource.clip = voiceAnswer[17];
+            voiceSource.Play();
             return;
         }
         if (currentQuestionVoice.rightAnswer == "neru")
         {
-            voiceList.clip = voiceAnswer[18];
-            voiceList.Play();
+            voiceSource.clip = voiceAnswer[18];
+            voiceSource.Play();
             return;
         }
         if (currentQuestionVoice.rightAnswer == "suru")
         {
-            voiceList.clip = voiceAnswer[19];
-            voiceList.Play();
+            voiceSource.clip = voiceAnswer[19];
+            voiceSource.Play();
         }
     }
 
@@ -155,6 +155,6 @@ public class bossVoice2 : MonoBehaviour
     /// </summary>
     public void playAgain()
     {
-        voiceList.Play();
+        voiceSource.Play();
     }
 }
