@@ -221,7 +221,6 @@ public class playerMovement : MonoBehaviour
     IEnumerator disableAbility(float time)
     {
         yield return new WaitForSeconds(time);
-        var transform = GetComponent<Transform>().transform;
         Vector3 orig = transform.localScale;
         groundCheckRadius = 0.35f;
         jumpHeight = 6.5f;
@@ -235,7 +234,7 @@ public class playerMovement : MonoBehaviour
         }
         orig.y = 1;
         orig.z = 1;
-        GetComponent<Transform>().transform.localScale = orig;
+        transform.localScale = orig;
         StartCoroutine(enableAbility(2f));
     }
 
