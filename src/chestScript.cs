@@ -70,11 +70,11 @@ public class chestScript : MonoBehaviour
         }
         
     }
-    public void OnCollisionExit2D(Collision2D player)
+    public void OnCollisionExit2D(Collision2D playerCollide)
     {
         // Removing this component when the player leaves stops further opening, so each chest
         // spawns its scrolls once.
-        if (player.gameObject.tag == "Player")
+        if (playerCollide.gameObject.tag == "Player")
         {
             Destroy(GetComponent<chestScript>());
         }
