@@ -84,7 +84,7 @@ public class dictionaryScript : MonoBehaviour
     public static bool healthClicked;
     public static bool dogClicked;
     public static bool bunnyClicked;
-    public static bool pracitceClicked;
+    public static bool practiceClicked;
     public static bool testClicked;
     public static bool bossClicked;
     public static bool vocabClicked;
@@ -243,7 +243,7 @@ public class dictionaryScript : MonoBehaviour
         {
             bunnyVocab.text = "Bunny: うさぎ";
         }
-        if (pracitceClicked == true)
+        if (practiceClicked == true)
         {
             practiceVocab.text = "Practice: れんしゅう";
         }
@@ -432,7 +432,7 @@ public class dictionaryScript : MonoBehaviour
                     {
                         dogClicked = true;
                         testClicked = true;
-                        pracitceClicked = true;
+                        practiceClicked = true;
                         vocabClicked = true;
                         newWordAlert.gameObject.SetActive(true);
                         audiosource.clip = dictionaryOpen;
